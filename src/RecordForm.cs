@@ -255,13 +255,12 @@ public sealed class RecordForm : AppFormBase
 
 	#region Misc
 	/// <summary>
-	/// Whole seconds are rounded while the tenth is truncated. So 75.46 gives "01:15.4", and 59.7
-	/// gives "01:00.7".
+	/// Whole seconds and the tenth are both cut, so 75.46 gives "01:15.4" and 59.7 gives "00:59.7".
 	/// </summary>
 	internal static string FormatDuration(double seconds)
 	{
 		IFormatProvider format = AppContext.Current.Culture.NumberFormat;
-		return ((int)Math.Round(seconds) / 60).ToString("00", format) + ':' + ((int)Math.Round(seconds) % 60).ToString("00", format) + "." + ((int)((seconds - Math.Truncate(seconds)) * 10d)).ToString("0", format);
+		return ((int)seconds / 60).ToString("00", format) + ':' + ((int)seconds % 60).ToString("00", format) + "." + ((int)((seconds - Math.Truncate(seconds)) * 10d)).ToString("0", format);
 	}
 
 	#region Update file size

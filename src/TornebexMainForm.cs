@@ -106,7 +106,7 @@ public sealed partial class TornebexMainForm : Form
 
 	private void OnOpenClicked(object sender, EventArgs e)
 	{
-		AppContext.Current().Open(ResourceKeys.Get(1526900098));
+		AppContext.Current.Open(ResourceKeys.Get(1526900098));
 	}
 
 	protected override void Dispose(bool disposing)

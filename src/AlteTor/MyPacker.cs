@@ -136,7 +136,7 @@ namespace AlteTor
 					}
 					reader.ReadByte();
 					reader.ReadByte();
-					Int64 current = 18+mark;
+					Int64 current = inFile.Position+mark;
 					Int64 AddTo = 0;
 					progw.SetMaximum(100);
 					progw.SetValue(0);

@@ -1,0 +1,12 @@
+using System.Globalization;
+
+/// <summary>
+/// Numbers as invariant text, as command lines take them.
+/// </summary>
+internal static class PL
+{
+	internal static string Get(int value)
+	{
+		return value.ToString(CultureInfo.InvariantCulture);
+	}
+}
