@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -18,16 +19,25 @@ internal static class Ui
 {
     private static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
 
+    private static readonly List<System.Windows.Forms.Timer> answerers = new List<System.Windows.Forms.Timer>();
+    private static Exception handlerError;
+
     static Ui()
     {
-        Thread thread = new Thread(() => { foreach (Action action in work.GetConsumingEnumerable()) action(); });
+        Thread thread = new Thread(() =>
+        {
+            Application.ThreadException += (s, e) => handlerError = handlerError ?? e.Exception;
+            foreach (Action action in work.GetConsumingEnumerable())
+                action();
+        });
         thread.IsBackground = true;
         thread.SetApartmentState(ApartmentState.STA);
         thread.Start();
     }
 
     /// <summary>
-    /// Runs body on the UI thread with a new main window, built as Program.Main builds it.
+    /// Runs body on the UI thread with a new main window, built as Program.Main builds it, and
+    /// closes the windows it opened, answering OK to what they ask on closing.
     /// </summary>
     internal static void Run(Action<TornebexMainForm> body)
     {
@@ -35,15 +45,25 @@ internal static class Ui
         ManualResetEventSlim done = new ManualResetEventSlim();
         work.Add(() =>
         {
+            handlerError = null;
             try
             {
                 AppContext.Current = new AppContext();
                 using (TornebexMainForm main = new TornebexMainForm())
                 {
                     main.Show();
-                    body(main);
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != main).ToList())
-                        form.Close();
+                    try
+                    {
+                        body(main);
+                    }
+                    finally
+                    {
+                        answerers.ForEach(t => t.Dispose());
+                        Answer(Enumerable.Repeat(With(DialogResult.OK), 9).ToArray());
+                        foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != main).ToList())
+                            form.Close();
+                        answerers.ForEach(t => t.Dispose());
+                    }
                 }
             }
             catch (Exception e)
@@ -56,8 +76,8 @@ internal static class Ui
             }
         });
         Assert.True(done.Wait(TimeSpan.FromMinutes(2)), "the UI thread hangs");
-        if (error != null)
-            ExceptionDispatchInfo.Capture(error).Throw();
+        if (error != null || handlerError != null)
+            ExceptionDispatchInfo.Capture(error ?? handlerError).Throw();
     }
 
     /// <summary>
@@ -101,12 +121,33 @@ internal static class Ui
                 timer.Dispose();
         };
         timer.Start();
+        answerers.Add(timer);
         return captions;
     }
 
     internal static Action<Form> With(DialogResult result)
     {
         return dialog => dialog.DialogResult = result;
+    }
+
+    internal static T Field<T>(object owner, string name)
+    {
+        return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+    }
+
+    /// <summary>
+    /// Clicks a control as the user does, through its own OnClick.
+    /// </summary>
+    internal static void Click(Control control)
+    {
+        typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+        Application.DoEvents();
+    }
+
+    internal static void Mouse(Control control, string handler, int x)
+    {
+        MouseEventArgs args = new MouseEventArgs(MouseButtons.Left, 1, x, control.Height / 2, 0);
+        typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { args });
     }
 
     internal static IEnumerable<Control> All(Control parent)
