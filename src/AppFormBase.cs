@@ -3,14 +3,15 @@ using System.Drawing;
 using System.Windows.Forms;
 
 /// <summary>
-/// The base of the program's own windows: they reach the main window through it and carry a
-/// close button of their own in their upper right corner.
+/// The base of the program's own windows: they reach the main window through it, take the skin's
+/// background and carry a close button of their own in their upper right corner.
 /// </summary>
 public class AppFormBase : Form {
 
     internal ClickableLabel mh;
 
     public AppFormBase() {
+        this.BackColor = Color.FromArgb(AppContext.Current.Theme.Col0);
         this.mh = new ClickableLabel();
         this.mh.InstructionLabel = "x";
         this.mh.Size = new Size(18, 18);

@@ -89,6 +89,21 @@ public class RecordFormTests
     }
 
     [Fact]
+    public void RecordsEightBitTakesWhenAnEightBitFormatIsChosen()
+    {
+        Ui.Run(main =>
+        {
+            RecordForm form = Open(main);
+            F<RadioButton>(form, "radioButtonDevice").Checked = true;
+            F<ComboBox>(form, "comboBoxRecordingFormat").SelectedItem = "8 bit";
+            Record(form, 300);
+            Wav take = Wav.Read(Take(form));
+            Assert.Equal(new[] { 1, 8 }, new[] { take.Format, take.Bits });
+            Assert.True(take.Data.Length > 0 && take.Data.All(b => b == 128));
+        });
+    }
+
+    [Fact]
     public void RecordsThePlayersMixer()
     {
         Ui.Run(main =>
