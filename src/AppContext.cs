@@ -1,3 +1,4 @@
+// The skin's art is not part of this project: aux gives blank placeholder images in its place.
 using System;
 using System.Diagnostics;
 using System.Drawing;
