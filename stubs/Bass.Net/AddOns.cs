@@ -30,7 +30,7 @@ namespace Un4seen.Bass.AddOn.Enc {
         // Returns the encoder's handle, or 0 where the program can't be started.
         public static int BASS_Encode_Start(int handle, string cmdline, BASSEncode flags, ENCODEPROC proc, IntPtr user) {
             Channel ch = Bass.Find(handle);
-            if (ch == null || string.IsNullOrEmpty(cmdline) || cmdline.Trim().Length == 0) {
+            if (ch == null || string.IsNullOrWhiteSpace(cmdline)) {
                 return 0;
             }
             string line = cmdline.Trim();

@@ -353,7 +353,7 @@ namespace Un4seen.Bass {
 
         internal static int AddChannel(Channel ch) {
             lock (Sync) {
-                ch.Handle = ++lastHandle;
+                ch.Handle = NewHandle();
                 channels[ch.Handle] = ch;
                 return ch.Handle;
             }
@@ -759,11 +759,15 @@ namespace Un4seen.Bass {
         }
 
         private float Read(long frame, int c) {
-            int at = (int)( ( frame * Chans + c ) * ( Bits / 8 ) );
-            if (Bits == 8) {
+            return Decode(data, (int)( ( frame * Chans + c ) * ( Bits / 8 ) ), Bits);
+        }
+
+        // The sample at byte `at` of 8-bit (unsigned), 16-bit or float data, as -1..1.
+        internal static float Decode(byte[] data, int at, int bits) {
+            if (bits == 8) {
                 return ( data[at] - 128 ) / 128f;
             }
-            if (Bits == 16) {
+            if (bits == 16) {
                 return (short)( data[at] | data[at + 1] << 8 ) / 32768f;
             }
             return BitConverter.ToSingle(data, at);

@@ -171,13 +171,7 @@ namespace Un4seen.Bass.Misc {
             }
 
             private float Peak(byte[] data, int at) {
-                if (bits == 8) {
-                    return Math.Abs(data[at] - 128) / 128f;
-                }
-                if (bits == 16) {
-                    return Math.Abs((short)( data[at] | data[at + 1] << 8 )) / 32768f;
-                }
-                return Math.Abs(BitConverter.ToSingle(data, at));
+                return Math.Abs(WavFile.Decode(data, at, bits));
             }
         }
     }

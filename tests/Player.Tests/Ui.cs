@@ -58,11 +58,11 @@ internal static class Ui
                     }
                     finally
                     {
-                        answerers.ForEach(t => t.Dispose());
+                        StopAnswering();
                         Answer(Enumerable.Repeat(With(DialogResult.OK), 9).ToArray());
                         foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != main).ToList())
                             form.Close();
-                        answerers.ForEach(t => t.Dispose());
+                        StopAnswering();
                     }
                 }
             }
@@ -78,6 +78,12 @@ internal static class Ui
         Assert.True(done.Wait(TimeSpan.FromMinutes(2)), "the UI thread hangs");
         if (error != null || handlerError != null)
             ExceptionDispatchInfo.Capture(error ?? handlerError).Throw();
+    }
+
+    private static void StopAnswering()
+    {
+        answerers.ForEach(t => t.Dispose());
+        answerers.Clear();
     }
 
     /// <summary>
