@@ -14,7 +14,7 @@ namespace Un4seen.Bass {
 
     public static class BassNet {
 
-        // The stand-in checks no key: every registration, even none, is taken as valid.
+        // The stand-in holds no key and takes no registration as valid: it registers nothing.
         public static void Registration(string email, string registrationKey) {
         }
     }
