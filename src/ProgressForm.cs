@@ -73,6 +73,7 @@ public sealed class ProgressForm : AppFormBase
                 // SetMaximum keeps maximum above minimum.
                 graphics.DrawImageUnscaledAndClipped(this.barImage, new Rectangle(0, 0, (int)Math.Round((double)(((float)this.barImage.Width * (float)(this.value - this.minimum)) / ((float)(this.maximum - this.minimum)))), this.barImage.Height));
             }
+            graphics.Dispose();
             this.formGraphics.DrawImageUnscaled(this.bufferImage, 20, 48);
         }
     }
@@ -107,6 +108,16 @@ public sealed class ProgressForm : AppFormBase
         if (disposing && (this.components != null))
         {
             this.components.Dispose();
+        }
+        if (disposing && (this.formGraphics != null))
+        {
+            this.formGraphics.Dispose();
+            this.bufferImage.Dispose();
+            this.backgroundImage.Dispose();
+            if (this.barImage != null)
+            {
+                this.barImage.Dispose();
+            }
         }
         base.Dispose(disposing);
     }

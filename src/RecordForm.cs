@@ -113,10 +113,10 @@ public sealed class RecordForm : AppFormBase
 	private string record8BitSampleString = "8";
 	private string[] recordMessages = new string[]
 	{
-		"8 bit", "8 bit Stereo", "16 bit", "16 bit Stereo", "24 bit", "24 bit Stereo",
-		"32 bit", "32 bit Stereo", "FB 8 bit", "FB 8 bit Stereo", "FB 16 bit", "FB 16 bit Stereo",
-		"FB 24 bit", "FB 24 bit Stereo", "FB 32 bit", "FB 32 bit Stereo", "TFB 8 bit", "TFB 8 bit Stereo",
-		"TFB 16 bit", "TFB 16 bit Stereo"
+		"low 8 bit Mono", "low 8 bit Stereo", "low 16 bit Mono", "low 16 bit Stereo", "mid 8 bit Mono", "mid 8 bit Stereo",
+		"mid 16 bit Mono", "mid 16 bit Stereo", "high 8 bit Mono", "high 8 bit Stereo", "high 16 bit Mono", "high 16 bit Stereo",
+		"ultra 8 bit Mono", "ultra 8 bit Stereo", "ultra 16 bit Mono", "ultra 16 bit Stereo", "max 8 bit Mono", "max 8 bit Stereo",
+		"max 16 bit Mono", "max 16 bit Stereo"
 	};
 
 	public RecordForm()
@@ -162,13 +162,13 @@ public sealed class RecordForm : AppFormBase
 				{
 					if (a%2 == 0)
 					{
-						if (recordBufferByte[a] - record_level > maxLeft)
-							maxLeft = recordBufferByte[a] - record_level;
+						if (Math.Abs(recordBufferByte[a] - record_level) > maxLeft)
+							maxLeft = Math.Abs(recordBufferByte[a] - record_level);
 					}
 					else
 					{
-						if (recordBufferByte[a] - record_level > maxRight)
-							maxRight = recordBufferByte[a] - record_level;
+						if (Math.Abs(recordBufferByte[a] - record_level) > maxRight)
+							maxRight = Math.Abs(recordBufferByte[a] - record_level);
 					}
 				}
 			}
@@ -245,7 +245,10 @@ public sealed class RecordForm : AppFormBase
 			drawSampleCount = 500;
 			drawMaxSampleCount = waveControl1.FramesRendered > drawSampleCount ? waveControl1.FramesRendered : drawSampleCount;
 			drawPosition = drawMaxSampleCount - drawSampleCount;
+			Image old = pictureBoxWave.Image;
 			pictureBoxWave.Image = waveControl1.CreateBitmap(pictureBoxWave.Width, pictureBoxWave.Height, drawPosition, drawMaxSampleCount, false);
+			if (old != null)
+				old.Dispose();
 			return;
 		}
 		// With no waveform yet, any stale image is cleared.
@@ -318,7 +321,13 @@ public sealed class RecordForm : AppFormBase
 				g.DrawEllipse(pp, pictureBoxLevel.Width - rr1.Height - 3f, rr1.Y, rr1.Height, rr1.Height);
 			if (showRightOver)
 				g.DrawEllipse(pp, pictureBoxLevel.Width - rr2.Height - 3f, rr2.Y, rr2.Height, rr2.Height);
+			g.Dispose();
+			bb.Dispose();
+			pp.Dispose();
+			Image old = pictureBoxLevel.Image;
 			pictureBoxLevel.Image = i;
+			if (old != null)
+				old.Dispose();
 
 			// update waveform
 			UpdateSpectrum();
@@ -1089,9 +1098,9 @@ public sealed class RecordForm : AppFormBase
 			return;
 		}
 
+		FolderPickerDialog dialog = new FolderPickerDialog();
 		try
 		{
-			FolderPickerDialog dialog = new FolderPickerDialog();
 			string path = TornebexMainForm.PlaylistPath + saveTargetComboBox.SelectedItem.ToString() + ResourceKeys.Get(1526900079);
 			if (folderComboBox.SelectedIndex < 1)
 			{
@@ -1136,6 +1145,10 @@ public sealed class RecordForm : AppFormBase
 		{
 			MessageBox.Show(MainWindow, AppContext.Current.Translate(ResourceKeys.Get(1526915196)) + ResourceKeys.Get(1526904585) + ex.Message + ResourceKeys.Get(1526904576), AppContext.Current.Translate(ResourceKeys.Get(1526904599)), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 			this.Activate();
+		}
+		finally
+		{
+			dialog.Dispose();
 		}
 	}
 

@@ -33,10 +33,11 @@ namespace AlteTor
 			string errorMessage = string.Empty;
 			string tempfile = Path.GetTempFileName();
 			string dirlist = Path.GetTempFileName();
+			FileStream tempWriter = null, dirWriter = null;
 			try
 			{
-				FileStream tempWriter = new FileStream(tempfile, FileMode.OpenOrCreate);
-				FileStream dirWriter = new FileStream(dirlist, FileMode.OpenOrCreate);
+				tempWriter = new FileStream(tempfile, FileMode.OpenOrCreate);
+				dirWriter = new FileStream(dirlist, FileMode.OpenOrCreate);
 				BinaryWriter tempWp = new BinaryWriter(tempWriter);
 				SavePack(Directory.GetFiles(path, ResourceKeys.GetString(1526898157), SearchOption.AllDirectories), path, tempWp, dirWriter, password);
 				tempWp.Close();
@@ -63,6 +64,10 @@ namespace AlteTor
 			}
 			finally
 			{
+				if (tempWriter != null)
+					tempWriter.Close();
+				if (dirWriter != null)
+					dirWriter.Close();
 				try
 				{
 					File.Delete(tempfile);
@@ -114,6 +119,7 @@ namespace AlteTor
 			ProgressForm progw = new ProgressForm();
 			string tempfile = Path.GetTempFileName();
 			string ff;
+			FileStream outFile = null;
 			try
 			{
 				FileStream inFile = new FileStream(file, FileMode.Open);
@@ -130,7 +136,10 @@ namespace AlteTor
 					{
 						MainForm passForm = new MainForm();
 						if (passForm.ShowDialog() != DialogResult.OK)
+						{
+							passForm.Dispose();
 							throw new PackerException(ResourceKeys.GetString(1526898078), file);
+						}
 						password = passForm.inputBox.Text;
 						passForm.Dispose();
 					}
@@ -162,7 +171,7 @@ namespace AlteTor
 						scr = fullScr;
 						if (!Directory.Exists(Path.GetDirectoryName(scr)))
 							Directory.CreateDirectory(Path.GetDirectoryName(scr));
-						FileStream outFile = new FileStream(scr, FileMode.OpenOrCreate);
+						outFile = new FileStream(scr, FileMode.OpenOrCreate);
 						if (mark > 0)
 							do
 							{
@@ -195,6 +204,8 @@ namespace AlteTor
 			}
 			catch(Exception e)
 			{
+				if (outFile != null)
+					outFile.Close();
 				progw.AllowClose = true;
 				progw.Close();
 				
@@ -425,13 +436,19 @@ namespace AlteTor
 		{
 			FileStream srcFile = new FileStream(srcfile, FileMode.Open);
 			int len;
-			do
+			try
 			{
-				len = srcFile.Read(bin, 0, 65536);
-				PrcData(len, password, true);
-				inFile.Write(bout, 0, len);
-			} while (len == 65536);
-			srcFile.Close();
+				do
+				{
+					len = srcFile.Read(bin, 0, 65536);
+					PrcData(len, password, true);
+					inFile.Write(bout, 0, len);
+				} while (len == 65536);
+			}
+			finally
+			{
+				srcFile.Close();
+			}
 			return;
 		}
 	}

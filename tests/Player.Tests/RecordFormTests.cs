@@ -65,7 +65,7 @@ public class RecordFormTests
         {
             RecordForm form = Open(main);
             F<RadioButton>(form, "radioButtonDevice").Checked = true;
-            Assert.Equal("TFB 16 bit Stereo", F<ComboBox>(form, "comboBoxRecordingFormat").Text);
+            Assert.Equal("max 16 bit Stereo", F<ComboBox>(form, "comboBoxRecordingFormat").Text);
             HoverButton level = form.inputLevelSlider;
             Ui.Mouse(level, "OnMouseDown", level.Width / 2);
             Ui.Mouse(level, "OnMouseUp", level.Width / 2);
@@ -74,6 +74,9 @@ public class RecordFormTests
             PictureBox bars = F<PictureBox>(form, "pictureBoxLevel");
             Ui.Wait(() => bars.Image != null);
             Assert.NotEqual(0, ((System.Drawing.Bitmap)bars.Image).GetPixel(5, 5).A);
+            System.Drawing.Image first = bars.Image;
+            Ui.Wait(() => bars.Image != first);
+            Assert.Throws<ArgumentException>(() => first.Width);
             Ui.Pump(400);
             Ui.Click(record);
             Assert.NotNull(F<PictureBox>(form, "pictureBoxWave").Image);
@@ -95,10 +98,10 @@ public class RecordFormTests
         {
             RecordForm form = Open(main);
             F<RadioButton>(form, "radioButtonDevice").Checked = true;
-            F<ComboBox>(form, "comboBoxRecordingFormat").SelectedItem = "8 bit";
+            F<ComboBox>(form, "comboBoxRecordingFormat").SelectedItem = "low 8 bit Mono";
             Record(form, 300);
             Wav take = Wav.Read(Take(form));
-            Assert.Equal(new[] { 1, 8 }, new[] { take.Format, take.Bits });
+            Assert.Equal(new[] { 1, 11025, 1, 8 }, new[] { take.Format, take.Rate, take.Channels, take.Bits });
             Assert.True(take.Data.Length > 0 && take.Data.All(b => b == 128));
         });
     }
