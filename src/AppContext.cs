@@ -1,4 +1,4 @@
-// The skin's art is not part of this project: aux gives blank placeholder images in its place.
+// The skin's art is not part of this project: LoadSkinImage gives blank placeholder images in its place.
 using System;
 using System.Diagnostics;
 using System.Drawing;
@@ -30,10 +30,6 @@ public sealed class AppContext {
         return Current;
     }
 
-    public static AppContext auw() {
-        return Current;
-    }
-
     /// <summary>
     /// No language file is part of the program, so every text stays as it is.
     /// </summary>
@@ -55,7 +51,7 @@ public sealed class AppContext {
     /// <summary>
     /// The skin's art is not part of this program: every skin image is a blank placeholder.
     /// </summary>
-    public void aux(ref Image image, string name) {
+    public void LoadSkinImage(ref Image image, string name) {
         image = new Bitmap(260, 16);
     }
 

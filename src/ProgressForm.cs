@@ -86,8 +86,8 @@ public sealed class ProgressForm : AppFormBase
 
     private void OnFormLoad(object sender, EventArgs e)
     {
-        AppContext.auw().aux(ref this.barImage, ResourceKeys.bdg(1526921616));
-        AppContext.auw().aux(ref this.backgroundImage, ResourceKeys.bdg(1526921633));
+        AppContext.GetInstance().LoadSkinImage(ref this.barImage, ResourceKeys.bdg(1526921616));
+        AppContext.GetInstance().LoadSkinImage(ref this.backgroundImage, ResourceKeys.bdg(1526921633));
         // bufferImage copies the background's size, so the bar is clipped to that area.
         this.bufferImage = (Image)this.backgroundImage.Clone();
         this.formGraphics = this.CreateGraphics();
