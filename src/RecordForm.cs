@@ -603,7 +603,7 @@ public sealed class RecordForm : AppFormBase
 			int temp_quality = MainWindow.Options.OptRecQuality - 1;
 			if (temp_quality < 1) temp_quality = 1;
 			temp_quality = 10 - temp_quality;
-			options = options + "--vbr-new -V " + PL.Get(temp_quality) + ResourceKeys.Get(1526893906);
+			options = options + "--vbr-new -V " + InvariantText.Get(temp_quality) + ResourceKeys.Get(1526893906);
 
 			// "-" makes lame read the raw stream that BASSenc pipes to it. AUTOFREE ends the
 			// encoder when the channel is freed.
@@ -613,9 +613,9 @@ public sealed class RecordForm : AppFormBase
 
 		if (strEncoderType == ResourceKeys.Get(1526916681))
 		{
-			string options = "-q " + PL.Get(MainWindow.Options.OptRecQuality - 1);
+			string options = "-q " + InvariantText.Get(MainWindow.Options.OptRecQuality - 1);
 			if (MainWindow.Options.OptRecResampling)
-				options += " -resample " + PL.Get(MainWindow.Options.OptRecRate);
+				options += " -resample " + InvariantText.Get(MainWindow.Options.OptRecRate);
 			if (MainWindow.Options.OptRecDownMix)
 				options += " -downmix";
 

@@ -3,7 +3,7 @@ using System.Globalization;
 /// <summary>
 /// Numbers as invariant text, as command lines take them.
 /// </summary>
-internal static class PL
+internal static class InvariantText
 {
 	internal static string Get(int value)
 	{
