@@ -31,21 +31,21 @@ namespace AlteTor
 			if (string.IsNullOrEmpty(password))
 				password = defaultPassword;
 			string errorMessage = string.Empty;
-			string tempfile = Path.GetTempFileName();
 			string dirlist = Path.GetTempFileName();
-			FileStream tempWriter = null, dirWriter = null;
+			string tempfile = Path.GetTempFileName();
+			FileStream dirWriter = null, tempWriter = null;
 			try
 			{
-				tempWriter = new FileStream(tempfile, FileMode.OpenOrCreate);
 				dirWriter = new FileStream(dirlist, FileMode.OpenOrCreate);
-				BinaryWriter tempWp = new BinaryWriter(tempWriter);
-				SavePack(Directory.GetFiles(path, ResourceKeys.GetString(1526898157), SearchOption.AllDirectories), path, tempWp, dirWriter, password);
-				tempWp.Close();
-				dirWriter.Close();
-				dirWriter = new FileStream(destfile, FileMode.OpenOrCreate);
-				BinaryWriter dWriter = new BinaryWriter(dirWriter);
+				tempWriter = new FileStream(tempfile, FileMode.OpenOrCreate);
+				BinaryWriter dirWp = new BinaryWriter(dirWriter);
+				SavePack(Directory.GetFiles(path, ResourceKeys.GetString(1526898157), SearchOption.AllDirectories), path, dirWp, tempWriter, password);
+				dirWp.Close();
+				tempWriter.Close();
+				tempWriter = new FileStream(destfile, FileMode.OpenOrCreate);
+				BinaryWriter dWriter = new BinaryWriter(tempWriter);
 				dWriter.Write(ResourceKeys.GetString(1526898147));
-				dWriter.Write(GetFileSize(tempfile));
+				dWriter.Write(GetFileSize(dirlist));
 				byte StrongEnc = 0;
 				if (password != defaultPassword)
 					StrongEnc = 1;
@@ -53,8 +53,8 @@ namespace AlteTor
 				dWriter.Write(options);
 				StrongEnc = 0;
 				dWriter.Write(StrongEnc);
-				SavePack(dirWriter, tempfile, string.Empty);
-				SavePack(dirWriter, dirlist, string.Empty);
+				SavePack(tempWriter, dirlist, string.Empty);
+				SavePack(tempWriter, tempfile, string.Empty);
 				dWriter.Write(filechk);
 				dWriter.Close();
 			}
@@ -64,20 +64,20 @@ namespace AlteTor
 			}
 			finally
 			{
-				if (tempWriter != null)
-					tempWriter.Close();
 				if (dirWriter != null)
 					dirWriter.Close();
+				if (tempWriter != null)
+					tempWriter.Close();
 				try
 				{
-					File.Delete(tempfile);
+					File.Delete(dirlist);
 				}
 				catch
 				{
 				}
 				try
 				{
-					File.Delete(dirlist);
+					File.Delete(tempfile);
 				}
 				catch
 				{
@@ -118,7 +118,7 @@ namespace AlteTor
 			string scr, password = defaultPassword;
 			ProgressForm progw = new ProgressForm();
 			string tempfile = Path.GetTempFileName();
-			string ff;
+			string errorMessage;
 			FileStream outFile = null;
 			try
 			{
@@ -192,7 +192,7 @@ namespace AlteTor
 					if (fcheck != filechk)
 						throw new PackerException(ResourceKeys.GetString(1526898099), file);
 					DrResponse = DialogResult.None;
-					ff = OpenDirPack(tempfile, path);
+					errorMessage = OpenDirPack(tempfile, path);
 					try
 					{
 						Directory.Delete(tempfile, true);
@@ -222,7 +222,7 @@ namespace AlteTor
 			progw.AllowClose = true;
 			progw.Close();
 			
-			return ff;
+			return errorMessage;
 		}
 		internal static string ScrambleText(string inp)
 		{
@@ -297,8 +297,7 @@ namespace AlteTor
 				return;
             }
             {
-                int x,next;
-                int keystream;
+                int x;
                 int k = password.Length;
                 int j = 0;
                 byte temp;		    
@@ -425,31 +424,29 @@ namespace AlteTor
 				dirWriter.Write(destfile);
 				SavePack(tmpWriter, fileName, password);
 			}
-			return;
 		}
 		private static long GetFileSize(string fname)
 		{
 			FileInfo fileInfo = new FileInfo(fname);
 			return(fileInfo.Length);
 		}
-		private static void SavePack(FileStream inFile, string srcfile, string password)
+		private static void SavePack(FileStream outFile, string srcfile, string password)
 		{
-			FileStream srcFile = new FileStream(srcfile, FileMode.Open);
+			FileStream inFile = new FileStream(srcfile, FileMode.Open);
 			int len;
 			try
 			{
 				do
 				{
-					len = srcFile.Read(bin, 0, 65536);
+					len = inFile.Read(bin, 0, 65536);
 					PrcData(len, password, true);
-					inFile.Write(bout, 0, len);
+					outFile.Write(bout, 0, len);
 				} while (len == 65536);
 			}
 			finally
 			{
-				srcFile.Close();
+				inFile.Close();
 			}
-			return;
 		}
 	}
 }
