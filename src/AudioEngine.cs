@@ -174,11 +174,11 @@ public sealed partial class AudioEngine {
         // Device -1 selects the system default output at 44100 Hz. The latency flag makes BASS
         // measure output latency during init.
         if ( Bass.BASS_Init( -1, 44100, BASSInit.BASS_DEVICE_LATENCY, IntPtr.Zero ) ) {
-            BASS_INFO bASS_INFO = new BASS_INFO();
-            Bass.BASS_GetInfo( bASS_INFO );
+            BASS_INFO info = new BASS_INFO();
+            Bass.BASS_GetInfo( info );
             // Effects that use the DX8 parameter structures below need DirectSound 8 or later, so
             // this flag records whether they can be used.
-            this.hasDirectX8 = ( bASS_INFO.dsver >= 8 );
+            this.hasDirectX8 = ( info.dsver >= 8 );
             // Plugins load only after a successful init. A plugin that fails to load leaves its
             // handle at 0, and the remaining plugins still load.
             this.pluginHandle1 = Bass.BASS_PluginLoad( ResourceKeys.bdg( 1526904005 ) );
