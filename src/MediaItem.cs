@@ -95,7 +95,7 @@ public sealed class MediaItem {
         for (int band = 0; band < 10; band++) {
             // Rounds gain*100 to an integer, so a band counts as non-flat only from about ±0.005
             // dB; smaller float error from the conversion reads as flat.
-            if ((int)System.Math.Round((double)(100f * equalizerGains[band])) != 0) {
+            if ((int)System.Math.Round(100f * equalizerGains[band]) != 0) {
                 return true;
             }
         }

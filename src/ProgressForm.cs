@@ -71,7 +71,7 @@ public sealed class ProgressForm : AppFormBase
                 // Width is barImage.Width scaled by (value - minimum) / (maximum - minimum); e.g.
                 // a 300px bar at value 25 of 0..100 draws 75px. The range is never zero because
                 // SetMaximum keeps maximum above minimum.
-                graphics.DrawImageUnscaledAndClipped(this.barImage, new Rectangle(0, 0, (int)Math.Round((double)(((float)this.barImage.Width * (float)(this.value - this.minimum)) / ((float)(this.maximum - this.minimum)))), this.barImage.Height));
+                graphics.DrawImageUnscaledAndClipped(this.barImage, new Rectangle(0, 0, (int)Math.Round(this.barImage.Width * (float)(this.value - this.minimum) / (this.maximum - this.minimum)), this.barImage.Height));
             }
             graphics.Dispose();
             this.formGraphics.DrawImageUnscaled(this.bufferImage, 20, 48);
@@ -124,12 +124,12 @@ public sealed class ProgressForm : AppFormBase
 
     private void InitializeComponent()
     {
-        global::System.ComponentModel.ComponentResourceManager resources = new global::System.ComponentModel.ComponentResourceManager(typeof(ProgressForm));
+        ComponentResourceManager resources = new ComponentResourceManager(typeof(ProgressForm));
         this.SuspendLayout();
-        resources.ApplyResources(this, global::ResourceKeys.bdg(1526903923));
+        resources.ApplyResources(this, ResourceKeys.bdg(1526903923));
         this.AutoScaleMode = AutoScaleMode.Font;
         this.ForeColor = Color.FromArgb(0xa1, 0xed, 0x66);
-        this.Name = global::ResourceKeys.bdg(1526921806);
+        this.Name = ResourceKeys.bdg(1526921806);
         base.Opacity = 0.99000000953674316;
         base.FormClosing += new FormClosingEventHandler(this.OnFormClosing);
         base.Load += new EventHandler(this.OnFormLoad);

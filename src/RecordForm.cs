@@ -306,8 +306,8 @@ public sealed class RecordForm : AppFormBase
 			// The inner width is the box width less a 3 px margin on each side. The multiplication
 			// is done in int before the division, so a 206 px box at level 16384 of 32768 gives a
 			// 100 px bar.
-			RectangleF rr1 = new RectangleF(3f, 3f, (float)((pictureBoxLevel.Width - 6) * levelLeft / record_level), (float)(pictureBoxLevel.Height / 2 - 6));
-			RectangleF rr2 = new RectangleF(3f, (float)(pictureBoxLevel.Height / 2 + 3), (float)((pictureBoxLevel.Width - 6) * levelRight / record_level), (float)(pictureBoxLevel.Height / 2 - 6));
+			RectangleF rr1 = new RectangleF(3f, 3f, (pictureBoxLevel.Width - 6) * levelLeft / record_level, pictureBoxLevel.Height / 2 - 6);
+			RectangleF rr2 = new RectangleF(3f, pictureBoxLevel.Height / 2 + 3, (pictureBoxLevel.Width - 6) * levelRight / record_level, pictureBoxLevel.Height / 2 - 6);
 			Brush bb = new System.Drawing.Drawing2D.LinearGradientBrush(pictureBoxLevel.ClientRectangle, Color.FromArgb(AppContext.Current.Theme.Col1), Color.FromArgb(AppContext.Current.Theme.Col2), 0f);
 			g.FillRectangle(bb, rr1);
 			g.FillRectangle(bb, rr2);
@@ -341,14 +341,14 @@ public sealed class RecordForm : AppFormBase
 	/// </summary>
 	private int MonitorRates()
 	{
-		string strRate = comboBoxRecordingFormat.SelectedItem.ToString();
-		if (strRate.Contains("low"))
+		string strFormat = comboBoxRecordingFormat.SelectedItem.ToString();
+		if (strFormat.Contains("low"))
 			return 11025;
-		if (strRate.Contains("mid"))
+		if (strFormat.Contains("mid"))
 			return 22050;
-		if (strRate.Contains("high"))
+		if (strFormat.Contains("high"))
 			return 44100;
-		if (strRate.Contains("ultra"))
+		if (strFormat.Contains("ultra"))
 			return 48000;
 		return 96000;
 	}
@@ -356,8 +356,8 @@ public sealed class RecordForm : AppFormBase
 	// channel 1 mono, 2 stereo
 	private int MonitorChannels()
 	{
-		string strRate = comboBoxRecordingFormat.SelectedItem.ToString();
-		if (strRate.Contains(recordMonoSampleString))
+		string strFormat = comboBoxRecordingFormat.SelectedItem.ToString();
+		if (strFormat.Contains(recordMonoSampleString))
 			return 1;
 		return 2;
 	}
@@ -365,8 +365,8 @@ public sealed class RecordForm : AppFormBase
 	// bitdepth 8, 16
 	private int MonitorBits()
 	{
-		string strRate = comboBoxRecordingFormat.SelectedItem.ToString();
-		if (strRate.Contains(record8BitSampleString))
+		string strFormat = comboBoxRecordingFormat.SelectedItem.ToString();
+		if (strFormat.Contains(record8BitSampleString))
 			return 8;
 		return 16;
 	}
@@ -576,7 +576,7 @@ public sealed class RecordForm : AppFormBase
 			{
 				// Quality 11 picks index 0, and lower settings move toward the end of the list.
 				// With 12 rates, quality 1 gives round(10/11 * 11) = index 10.
-				encoderWMA.WMA_VBRQuality = rates[(int)Math.Round((double)((11f - MainWindow.Options.OptRecQuality) / 11f * (rates.Length - 1)))];
+				encoderWMA.WMA_VBRQuality = rates[(int)Math.Round((11f - MainWindow.Options.OptRecQuality) / 11f * (rates.Length - 1))];
 			}
 			catch(NullReferenceException)
 			{
@@ -797,7 +797,7 @@ public sealed class RecordForm : AppFormBase
 		}
 
 		// BASS gives the input volume as 0..1, while the slider runs 0..100.
-		inputLevelSlider.Position = (double)(volume * 100f);
+		inputLevelSlider.Position = volume * 100f;
 		if (comboBoxRecordingFormat.Items.Count > 0)
 			comboBoxRecordingFormat.SelectedIndex = comboBoxRecordingFormat.Items.Count - 1;
 	}
