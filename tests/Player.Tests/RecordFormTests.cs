@@ -13,14 +13,9 @@ public class RecordFormTests
         return main.Monitor;
     }
 
-    private static T F<T>(RecordForm form, string name)
-    {
-        return Ui.Field<T>(form, name);
-    }
-
     private static string Take(RecordForm form)
     {
-        return F<string>(form, "tempOutputFile");
+        return Ui.Field<string>(form, "tempOutputFile");
     }
 
     /// <summary>
@@ -28,7 +23,7 @@ public class RecordFormTests
     /// </summary>
     private static void Record(RecordForm form, int milliseconds)
     {
-        ClickableLabel record = F<ClickableLabel>(form, "tblRecord");
+        ClickableLabel record = Ui.Field<ClickableLabel>(form, "tblRecord");
         Ui.Click(record);
         Assert.True(record.Checked);
         Ui.Pump(milliseconds);
@@ -64,14 +59,14 @@ public class RecordFormTests
         Ui.Run(main =>
         {
             RecordForm form = Open(main);
-            F<RadioButton>(form, "radioButtonDevice").Checked = true;
-            Assert.Equal("max 16 bit Stereo", F<ComboBox>(form, "comboBoxRecordingFormat").Text);
+            Ui.Field<RadioButton>(form, "radioButtonDevice").Checked = true;
+            Assert.Equal("max 16 bit Stereo", Ui.Field<ComboBox>(form, "comboBoxRecordingFormat").Text);
             HoverButton level = form.inputLevelSlider;
             Ui.Mouse(level, "OnMouseDown", level.Width / 2);
             Ui.Mouse(level, "OnMouseUp", level.Width / 2);
-            ClickableLabel record = F<ClickableLabel>(form, "tblRecord");
+            ClickableLabel record = Ui.Field<ClickableLabel>(form, "tblRecord");
             Ui.Click(record);
-            PictureBox bars = F<PictureBox>(form, "pictureBoxLevel");
+            PictureBox bars = Ui.Field<PictureBox>(form, "pictureBoxLevel");
             Ui.Wait(() => bars.Image != null);
             Assert.NotEqual(0, ((System.Drawing.Bitmap)bars.Image).GetPixel(5, 5).A);
             System.Drawing.Image first = bars.Image;
@@ -79,7 +74,7 @@ public class RecordFormTests
             Assert.Throws<ArgumentException>(() => first.Width);
             Ui.Pump(400);
             Ui.Click(record);
-            Assert.NotNull(F<PictureBox>(form, "pictureBoxWave").Image);
+            Assert.NotNull(Ui.Field<PictureBox>(form, "pictureBoxWave").Image);
             Wav take = Wav.Read(Take(form));
             Assert.Equal(new[] { 1, 96000, 2, 16 }, new[] { take.Format, take.Rate, take.Channels, take.Bits });
             Assert.True(take.Data.Length > 96000);
@@ -97,8 +92,8 @@ public class RecordFormTests
         Ui.Run(main =>
         {
             RecordForm form = Open(main);
-            F<RadioButton>(form, "radioButtonDevice").Checked = true;
-            F<ComboBox>(form, "comboBoxRecordingFormat").SelectedItem = "low 8 bit Mono";
+            Ui.Field<RadioButton>(form, "radioButtonDevice").Checked = true;
+            Ui.Field<ComboBox>(form, "comboBoxRecordingFormat").SelectedItem = "low 8 bit Mono";
             Record(form, 300);
             Wav take = Wav.Read(Take(form));
             Assert.Equal(new[] { 1, 11025, 1, 8 }, new[] { take.Format, take.Rate, take.Channels, take.Bits });
@@ -116,7 +111,7 @@ public class RecordFormTests
             Wav take = Wav.Read(Take(form));
             Assert.Equal(new[] { 3, 44100, 2, 32 }, new[] { take.Format, take.Rate, take.Channels, take.Bits });
             Assert.True(take.Data.Length >= 44100 * 8 / 4);
-            Assert.StartsWith("00:00.", F<Label>(form, "lblRecordTime").Text);
+            Assert.StartsWith("00:00.", Ui.Field<Label>(form, "lblRecordTime").Text);
         });
     }
 
@@ -127,13 +122,13 @@ public class RecordFormTests
         {
             RecordForm form = Open(main);
             Record(form, 1000);
-            ClickableLabel play = F<ClickableLabel>(form, "tblPlay");
+            ClickableLabel play = Ui.Field<ClickableLabel>(form, "tblPlay");
             Ui.Click(play);
             Assert.True(main.Audio.IsPlaying(2));
             Ui.Wait(() => main.Audio.GetPosition(2) > 0.1);
             Ui.Click(play);
             Assert.True(main.Audio.IsPaused(2));
-            HoverButton fader = F<HoverButton>(form, "faderPlay");
+            HoverButton fader = Ui.Field<HoverButton>(form, "faderPlay");
             Ui.Mouse(fader, "OnMouseDown", fader.Width / 2);
             Assert.InRange(main.Audio.GetPosition(2), main.Audio.GetLength(2) * 0.45, main.Audio.GetLength(2) * 0.55);
             Ui.Click(play);
@@ -155,7 +150,7 @@ public class RecordFormTests
             RecordForm form = Open(main);
             Record(form, 300);
             string first = Path.Combine(dir, "first.wav"), second = Path.Combine(dir, "second.wav");
-            ClickableLabel save = F<ClickableLabel>(form, "halTextButtonSavePath");
+            ClickableLabel save = Ui.Field<ClickableLabel>(form, "halTextButtonSavePath");
             Ui.Answer(SaveAs(first), Ui.With(DialogResult.OK));
             Ui.Click(save);
             Assert.True(File.Exists(first));
@@ -183,7 +178,7 @@ public class RecordFormTests
         Ui.Run(main =>
         {
             RecordForm form = Open(main);
-            ClickableLabel record = F<ClickableLabel>(form, "tblRecord");
+            ClickableLabel record = Ui.Field<ClickableLabel>(form, "tblRecord");
             form.autoStopTimeCheckBox.Checked = true;
             form.autoStopTimePicker.Value = new DateTime(2006, 7, 15, 0, 0, 1);
             Ui.Click(record);
@@ -206,19 +201,19 @@ public class RecordFormTests
         Ui.Run(main =>
         {
             RecordForm form = Open(main);
-            F<RadioButton>(form, "radioButtonDevice").Checked = true;
-            ClickableLabel record = F<ClickableLabel>(form, "tblRecord");
-            ErrorProvider errors = F<ErrorProvider>(form, "errorProvider");
+            Ui.Field<RadioButton>(form, "radioButtonDevice").Checked = true;
+            ClickableLabel record = Ui.Field<ClickableLabel>(form, "tblRecord");
+            ErrorProvider errors = Ui.Field<ErrorProvider>(form, "errorProvider");
             string[] boxes = { "comboBoxRecordingDevice", "comboBoxRecordingInput", "comboBoxRecordingFormat" };
             int[] keys = { 1526916421, 1526916462, 1526916472 };
             for (int i = 0; i < boxes.Length; i++)
             {
                 if (i > 0)
-                    F<ComboBox>(form, boxes[i - 1]).SelectedIndex = 0;
-                F<ComboBox>(form, boxes[i]).SelectedIndex = -1;
+                    Ui.Field<ComboBox>(form, boxes[i - 1]).SelectedIndex = 0;
+                Ui.Field<ComboBox>(form, boxes[i]).SelectedIndex = -1;
                 Ui.Click(record);
                 Assert.False(record.Checked);
-                Assert.Equal(ResourceKeys.Get(keys[i]), errors.GetError(F<ComboBox>(form, boxes[i])));
+                Assert.Equal(ResourceKeys.Get(keys[i]), errors.GetError(Ui.Field<ComboBox>(form, boxes[i])));
             }
         });
     }
@@ -230,7 +225,7 @@ public class RecordFormTests
         Ui.Run(main =>
         {
             RecordForm form = Open(main);
-            ClickableLabel record = F<ClickableLabel>(form, "tblRecord");
+            ClickableLabel record = Ui.Field<ClickableLabel>(form, "tblRecord");
             Record(form, 300);
             long size = new FileInfo(Take(form)).Length;
             Ui.Answer(Ui.With(DialogResult.Cancel));
@@ -275,7 +270,7 @@ public class RecordFormTests
                 options.wma24bitCheckBox.Checked = true;
                 ((Button)dialog.AcceptButton).PerformClick();
             });
-            Ui.Click(F<ClickableLabel>(form, "halTextButtonDetailRecord"));
+            Ui.Click(Ui.Field<ClickableLabel>(form, "halTextButtonDetailRecord"));
             AlteTor.Options1 stored = main.Options;
             Assert.Equal(new object[] { 9, true, 48000, true, true }, new object[] { stored.OptRecQuality, stored.OptRecResampling, stored.OptRecRate, stored.OptRecDownMix, stored.OptWma24bit });
         });
