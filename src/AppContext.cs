@@ -1,4 +1,4 @@
-// The skin's art is not part of this project: LoadSkinImage gives blank placeholder images in its place.
+// The skin's art is not part of this project: LoadSkinImage gives blank placeholders for it.
 using System;
 using System.Diagnostics;
 using System.Drawing;
